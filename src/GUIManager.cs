@@ -850,6 +850,7 @@ public class GUIManager : MonoBehaviour
 	
 	public void Achievements ()
 	{
+		SteamFriends.ActivateGameOverlay ("Achievements");
 	}
 	
 	public void mainmenuON ()

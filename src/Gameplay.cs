@@ -425,13 +425,13 @@ public class Gameplay : MonoBehaviour
 					{
 						AudioManager.Instance.PlayMenuClick();
 						pause = false;
+						isPaused = false;
 						pauseMenu.gameObject.SetActive(false);
 						Time.timeScale = 1f;
 					}
 					// Ending from pause removes the player and raises collided, so RoundEnd runs
 					// next frame through the doItOnce check. timeScale is restored first so the
-					// end animation runs. isPaused is not cleared on this path, while it is in the
-					// unPauseEnd branch below.
+					// end animation runs.
 					if(pauseMenuMenuSelected == 1)
 					{
 						Time.timeScale = 1.0f;
@@ -444,6 +444,7 @@ public class Gameplay : MonoBehaviour
 						Destroy(blackHole);
 						collided = true;
 						pause = false;
+						isPaused = false;
 						pauseMenu.gameObject.SetActive(false);
 					}
 				}
@@ -570,18 +571,14 @@ public class Gameplay : MonoBehaviour
 					// restarts at -1, so the next spawn waits 1 s longer than the interval.
 					enemySpawnTimer01 = -1f;
 				}
-				// These score bands overlap at 5. A score of exactly 5 runs this block and the
-				// next one in the same frame, spawning two enemies and shrinking the interval
-				// twice.
-				if(playerScore > 0 && playerScore <= 5)
+				if(playerScore > 0 && playerScore < 5)
 				{
 					Instantiate(enemiesToSpawn[0], spawnLocation.transform.position, Quaternion.identity);
 					
 					ChooseSpawn();
 					enemySpawnTimer01 = 0f;
 					
-					// In this band each spawn takes 0.05 s off the interval. Five spawns bring
-					// 2.25 s down to 2.0 s.
+					// In this band each spawn takes 0.05 s off the interval.
 					enemySpawnTimer02 -= 0.05f;
 				}
 				if(playerScore >= 5 && playerScore < 10)

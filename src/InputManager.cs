@@ -118,12 +118,11 @@ public class InputManager : MonoBehaviour {
 
 
     /// <summary>
-    /// Every touch is raycast at the first touch's position, so a second finger acts on the first
-    /// finger's spot.
+    /// Every touch is raycast at its own position.
     /// </summary>
     void GetTouches(){
          foreach (Touch touch in Input.touches){
-            inputPos = Camera.main.ScreenToWorldPoint(new Vector3(Input.touches[0].position.x, Input.touches[0].position.y, 0));
+            inputPos = Camera.main.ScreenToWorldPoint(new Vector3(touch.position.x, touch.position.y, 0));
             inputPos.z = 0;
 
 

@@ -37,9 +37,7 @@ public class PlayerScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Uses GetKeyDown for Space but GetKey further down, so Space lights the touch particle
-        // for one frame only while still steering every frame.
-        if (Input.GetMouseButton(0) || Input.GetKeyDown(KeyCode.Space) || Input.GetButton("Y Button") || Input.GetButton("X Button") || Input.GetButton("A Button") || Input.GetButton("B Button"))
+        if (Input.GetMouseButton(0) || Input.GetKey(KeyCode.Space) || Input.GetButton("Y Button") || Input.GetButton("X Button") || Input.GetButton("A Button") || Input.GetButton("B Button"))
         {
             touchParticle.SetActive(true);
 

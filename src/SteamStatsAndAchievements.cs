@@ -75,12 +75,14 @@ public class SteamStatsAndAchievements : MonoBehaviour
 
 	private void GetStats()
 	{
-
+		SteamUserStats.GetStat("TotalNumWins", out m_nTotalNumWins);
+		SteamUserStats.GetStat("TotalFeetTraveled", out m_flTotalFeetTraveled);
 	}
 	
 	private void SetStats()
 	{
-
+		SteamUserStats.SetStat("TotalNumWins", m_nTotalNumWins);
+		SteamUserStats.SetStat("TotalFeetTraveled", m_flTotalFeetTraveled);
 	}
 	
 	public void Init()

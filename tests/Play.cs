@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// A run of the example, as a player types it: a fresh game (its static state as at program
+/// start) in its own save folder, the scene the example builds, and what the run prints.
+/// </summary>
+public sealed class Play : IDisposable
+{
+	static readonly List<(FieldInfo field, object value)> initial = new List<(FieldInfo, object)>();
+	readonly StringWriter output = new StringWriter();
+	readonly TextWriter console = Console.Out;
+	public readonly string SaveDir;
+
+	static Play()
+	{
+		foreach (var type in typeof(Gameplay).Assembly.GetTypes())
+			foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				if (!f.IsLiteral && !f.IsInitOnly && !type.IsGenericTypeDefinition)
+					initial.Add((f, f.GetValue(null)));
+	}
+
+	static object Fresh(object v)
+	{
+		if (v == null || v is string || v.GetType().IsValueType) return v;
+		if (v is Array a) return Array.CreateInstance(a.GetType().GetElementType(), a.Length);
+		return Activator.CreateInstance(v.GetType());
+	}
+
+	public Play(string saveDir = null)
+	{
+		foreach (var (field, value) in initial) field.SetValue(null, Fresh(value));
+		SaveDir = saveDir ?? Directory.CreateTempSubdirectory("game-save-").FullName;
+		Environment.SetEnvironmentVariable("GAME_SAVE_DIR", SaveDir);
+		Console.SetOut(output);
+		Program.Start();
+	}
+
+	/// <summary>Runs the commands; returns what they printed.</summary>
+	public string Run(params string[] commands)
+	{
+		int from = output.GetStringBuilder().Length;
+		foreach (var c in commands) Program.Execute(c);
+		string printed = output.ToString().Substring(from);
+		Assert.DoesNotContain("exception:", printed);
+		return printed;
+	}
+
+	public string Output { get { return output.ToString(); } }
+
+	public void Dispose()
+	{
+		Console.SetOut(console);
+	}
+}

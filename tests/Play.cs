@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using UnityEngine;
 using Xunit;
+using Object = UnityEngine.Object;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -52,6 +54,41 @@ public sealed class Play : IDisposable
 	}
 
 	public string Output { get { return output.ToString(); } }
+
+	/// <summary>A first run, waited until the main menu takes input.</summary>
+	public static Play Menu(string saveDir = null)
+	{
+		var play = new Play(saveDir);
+		play.Run("wait 4");
+		return play;
+	}
+
+	/// <summary>A run whose save has a game played, in a round with the craft in orbit.</summary>
+	public static Play Round()
+	{
+		var play = Menu();
+		SaveManager.gamesPlayed = 1;
+		play.Run("press return", "wait 1.5");
+		return play;
+	}
+
+	public static GameObject Find(string name) { return Engine.Find(name); }
+
+	public static Transform Craft { get { return GameObject.FindGameObjectWithTag("PlayerActual").transform; } }
+
+	/// <summary>Copies a prefab that Gameplay holds into the scene, as the game does.</summary>
+	public static GameObject Spawn(int enemy, float x, float y)
+	{
+		var gameplay = Find("Managers").GetComponent<Gameplay>();
+		return (GameObject)Object.Instantiate(gameplay.enemiesToSpawn[enemy], new Vector3(x, y, 0f), Quaternion.identity);
+	}
+
+	public static int Count(string text, string part)
+	{
+		int n = 0;
+		for (int i = text.IndexOf(part); i >= 0; i = text.IndexOf(part, i + part.Length)) n++;
+		return n;
+	}
 
 	public void Dispose()
 	{

@@ -21,7 +21,8 @@ public sealed class Play : IDisposable
 
 	static Play()
 	{
-		foreach (var type in typeof(Gameplay).Assembly.GetTypes())
+		var types = new List<Type>(typeof(Gameplay).Assembly.GetTypes()) { typeof(XInputDotNetPure.GamePad) };
+		foreach (var type in types)
 			foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
 				if (!f.IsLiteral && !f.IsInitOnly && !type.IsGenericTypeDefinition)
 					initial.Add((f, f.GetValue(null)));

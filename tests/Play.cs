@@ -38,7 +38,12 @@ public sealed class Play : IDisposable
 	public Play(string saveDir = null)
 	{
 		foreach (var (field, value) in initial) field.SetValue(null, Fresh(value));
-		SaveDir = saveDir ?? Directory.CreateTempSubdirectory("game-save-").FullName;
+		if (saveDir == null)
+		{
+			saveDir = Directory.CreateTempSubdirectory("game-save-").FullName;
+			AppDomain.CurrentDomain.ProcessExit += (sender, e) => Directory.Delete(saveDir, true);
+		}
+		SaveDir = saveDir;
 		Environment.SetEnvironmentVariable("GAME_SAVE_DIR", SaveDir);
 		Console.SetOut(output);
 		Program.Start();

@@ -59,11 +59,7 @@ public class EffectTests
 	public void AScorePopGrowsFadesAndGoes()
 	{
 		using var play = Play.Round();
-		Gameplay.orbitShrinkSpeed = 0f;
-		var enemy = Play.Spawn(0, Play.Craft.position.x + 0.85f, Play.Craft.position.y);
-		Engine.Step(1f / 60f);
-		enemy.transform.position = new Vector3(8f, 4f, 0f);
-		play.Run("wait 0.05");
+		play.NearMiss(0.85f);
 		var pop = Play.Find("CloseCall1Burst(Clone)");
 		Assert.Equal("+1", pop.GetComponent<TextMesh>().text);
 		play.Run("wait 1");

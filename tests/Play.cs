@@ -89,6 +89,25 @@ public sealed class Play : IDisposable
 		return (GameObject)Object.Instantiate(gameplay.enemiesToSpawn[enemy], new Vector3(x, y, 0f), Quaternion.identity);
 	}
 
+	/// <summary>Stops the craft sinking and brings it in through zone 2 to zone 1.</summary>
+	public void HoldInZoneOne()
+	{
+		Gameplay.orbitShrinkSpeed = 0f;
+		Craft.localPosition = new Vector3(0f, 1.7f, 0f);
+		Run("wait 0.1");
+		Craft.localPosition = new Vector3(0f, 1.0f, 0f);
+	}
+
+	/// <summary>An enemy comes within that distance of the held craft and leaves at once.</summary>
+	public string NearMiss(float distance)
+	{
+		Gameplay.orbitShrinkSpeed = 0f;
+		var enemy = Spawn(0, Craft.position.x + distance, Craft.position.y);
+		Engine.Step(1f / 60f);
+		enemy.transform.position = new Vector3(8f, 4f, 0f);
+		return Run("wait 0.05");
+	}
+
 	public static int Count(string text, string part)
 	{
 		int n = 0;

@@ -54,10 +54,7 @@ public class RoundTests
 	public void AFullBarIsAPoint()
 	{
 		using var play = Play.Round();
-		Gameplay.orbitShrinkSpeed = 0f;
-		Play.Craft.localPosition = new Vector3(0f, 1.7f, 0f);
-		play.Run("wait 0.1");
-		Play.Craft.localPosition = new Vector3(0f, 1.0f, 0f);
+		play.HoldInZoneOne();
 		string printed = play.Run("wait 1.1");
 		Assert.Equal(1, Gameplay.playerScore);
 		Assert.Contains("sound BuyPlayer: point", printed);
@@ -71,12 +68,7 @@ public class RoundTests
 	public void LeavingCloseCallAreasAddsOneTwoAndThreePoints(float distance, int points)
 	{
 		using var play = Play.Round();
-		Gameplay.orbitShrinkSpeed = 0f;
-		Vector3 craft = Play.Craft.position;
-		var enemy = Play.Spawn(0, craft.x + distance, craft.y);
-		Engine.Step(1f / 60f);
-		enemy.transform.position = new Vector3(8f, 4f, 0f);
-		string printed = play.Run("wait 0.1");
+		string printed = play.NearMiss(distance);
 		Assert.Equal(points, Gameplay.playerScore);
 		Assert.Equal(points == 6 ? 3 : points == 3 ? 2 : 1, SaveManager.nearMisses);
 		Assert.Contains("sound FailPlayer: closeCall", printed);
@@ -134,6 +126,33 @@ public class RoundTests
 		int before = Enemies();
 		for (int frame = 0; frame < 300 && Enemies() == before; frame++) Engine.Step(1f / 60f);
 		Assert.Equal(before + 1, Enemies());
+	}
+
+	[Fact]
+	public void SpawnsComeSoonerWithEachSpawnWhileTheScoreIsLow()
+	{
+		using var play = Play.Menu();
+		SaveManager.gamesPlayed = 1;
+		play.Run("press return");
+		FirstSpawn();
+		Gameplay.orbitShrinkSpeed = 0f;
+		Play.Craft.GetComponent<BoxCollider>().enabled = false;
+		Gameplay.playerScore = 1;
+		var gaps = new System.Collections.Generic.List<float>();
+		int count = Enemies(), last = 0;
+		for (int frame = 1; frame < 500 && gaps.Count < 3; frame++)
+		{
+			Engine.Step(1f / 60f);
+			if (Enemies() > count)
+			{
+				gaps.Add((frame - last) / 60f);
+				last = frame;
+			}
+			count = Enemies();
+		}
+		Assert.InRange(gaps[0], 3.22f, 3.28f);
+		Assert.InRange(gaps[1], 2.17f, 2.23f);
+		Assert.InRange(gaps[2], 2.12f, 2.18f);
 	}
 
 	static int Enemies()

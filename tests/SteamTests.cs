@@ -9,10 +9,7 @@ public class SteamTests
 	public void ScoreAchievementsComeAsTheScorePassesEachFive()
 	{
 		using var play = Play.Round();
-		Gameplay.orbitShrinkSpeed = 0f;
-		Play.Craft.localPosition = new Vector3(0f, 1.7f, 0f);
-		play.Run("wait 0.1");
-		Play.Craft.localPosition = new Vector3(0f, 1.0f, 0f);
+		play.HoldInZoneOne();
 		Gameplay.playerScore = 4;
 		string printed = play.Run("wait 1");
 		Assert.Contains("steam: achievement ACH_5 set\nsteam: stats stored", printed.Replace("\r", ""));
@@ -30,12 +27,8 @@ public class SteamTests
 	public void TheNearMissAchievementComesFromFiftyNearMisses(int before, bool set)
 	{
 		using var play = Play.Round();
-		Gameplay.orbitShrinkSpeed = 0f;
 		SaveManager.nearMisses = before;
-		var enemy = Play.Spawn(0, Play.Craft.position.x + 0.85f, Play.Craft.position.y);
-		Engine.Step(1f / 60f);
-		enemy.transform.position = new Vector3(8f, 4f, 0f);
-		string printed = play.Run("wait 0.1");
+		string printed = play.NearMiss(0.85f);
 		Assert.Equal(before + 1, SaveManager.nearMisses);
 		Assert.Equal(set, printed.Contains("steam: achievement ACH_NearMiss set"));
 	}

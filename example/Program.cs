@@ -111,6 +111,8 @@ public static class Program
 		if (mesh != null && mesh.sharedMaterial != null) line += " material " + mesh.sharedMaterial.name;
 		var renderer = go.GetComponent<Renderer>();
 		if (renderer != null && !renderer.enabled) line += " hidden";
+		var particles = go.GetComponent<ParticleSystem>();
+		if (particles != null && particles.isPlaying) line += " playing";
 		line += " at " + t.position;
 		if (t.localScale != Vector3.one) line += " scale " + t.localScale;
 		Console.WriteLine(line);

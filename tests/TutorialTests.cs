@@ -17,7 +17,7 @@ public class TutorialTests
 		Assert.True(Play.Craft.localPosition.y < start);
 		string printed = play.Run("hold 0.6 space");
 		Assert.True(Instruct.hasTouched);
-		Assert.Contains("sound TouchSound: tap", printed);
+		Assert.Contains("sound TouchSound(Clone): tap", printed);
 		play.Run("wait 3.5");
 		Assert.Null(Play.Find("Prompt01"));
 		Assert.NotNull(Play.Find("Prompt02"));
@@ -67,7 +67,7 @@ public class TutorialTests
 		Engine.SetKey("space", true);
 		string printed = play.Run("wait 1");
 		Assert.NotNull(Play.Find("TouchParticle"));
-		Assert.Equal(2, Play.Count(printed, "sound TouchSound: tap"));
+		Assert.Equal(2, Play.Count(printed, "sound TouchSound(Clone): tap"));
 		Engine.SetKey("space", false);
 		play.Run("wait 0.1");
 		Assert.Null(Play.Find("TouchParticle"));

@@ -8,7 +8,7 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name;
+		public virtual string name { get; set; }
 		internal bool destroyed;
 
 		public static implicit operator bool(Object o)
@@ -104,7 +104,7 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			active = value;
-			if (value && inScene && activeInHierarchy) Engine.AwakeTree(this);
+			if (value && Engine.running && inScene && activeInHierarchy) Engine.AwakeTree(this);
 		}
 
 		public T AddComponent<T>() where T : Component, new()
@@ -171,11 +171,11 @@ namespace UnityEngine
 		public GameObject gameObject { get; private set; }
 		public Transform transform { get { return gameObject.transform; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
 		internal void Attach(GameObject go)
 		{
 			gameObject = go;
-			name = go.name;
 		}
 
 		internal virtual Component Clone()

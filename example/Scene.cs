@@ -126,7 +126,7 @@ public static class Scene
 		Pic("CraftSprite", craft).AddComponent<AlwaysPointUp>();
 		Pic("Glow", craft).AddComponent<FixRotation>();
 		var trail = Obj("Trail", craft);
-		var specials = trail.AddComponent<SpecialParticles>();
+		var specials = craft.AddComponent<SpecialParticles>();
 		specials.normalTrail = trail.AddComponent<TrailRenderer>();
 		specials.normalParticle = Particles("NormalParticle", craft);
 		var planets = new GameObject[16];

@@ -91,12 +91,15 @@ public class EnemyTests
 	{
 		using var play = Round();
 		var enemy = Play.Spawn(5, 0.5f, 5.5f);
+		var glow = Play.Find("EntryGlow");
 		play.Run("wait 1");
 		Assert.Equal("Enemy06Focus", enemy.transform.parent.name);
+		Assert.True(glow.GetComponent<Renderer>().material.color.a < 1f);
 		Vector3 before = enemy.transform.position;
 		play.Run("wait 1");
 		Assert.True(enemy.transform.position.x < before.x - 1f);
 		Assert.True(enemy.transform.position.magnitude < before.magnitude);
+		Assert.True(glow == null);
 	}
 
 	[Fact]

@@ -578,7 +578,8 @@ public class Gameplay : MonoBehaviour
 					ChooseSpawn();
 					enemySpawnTimer01 = 0f;
 					
-					// In this band each spawn takes 0.05 s off the interval.
+					// In this band each spawn takes 0.05 s off the interval. Five spawns bring
+					// 2.25 s down to 2.0 s.
 					enemySpawnTimer02 -= 0.05f;
 				}
 				if(playerScore >= 5 && playerScore < 10)

@@ -52,7 +52,7 @@ namespace UnityEngine
 		/// inside the copied hierarchy point to the copies.</summary>
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject source = original is Component c ? c.gameObject : (GameObject)original;
+			var source = (GameObject)original;
 			var map = new Dictionary<Object, Object>();
 			GameObject copy = source.CloneInto(null, map);
 			copy.name = source.name + "(Clone)";
@@ -62,7 +62,7 @@ namespace UnityEngine
 				if (pair.Value is Component comp && !(comp is Transform))
 					Engine.Remap(comp, map);
 			Engine.AwakeTree(copy);
-			return original is Component ? map[original] : copy;
+			return copy;
 		}
 
 		/// <summary>Takes effect at the end of the frame.</summary>

@@ -509,6 +509,7 @@ public static class Scene
 		gameplay.playerHighScoreText = Text("BestScoreText", best, 0f, 1.5f);
 		gui.gameplayMenuTweet = Item("TweetScore", best, -3f, -3f);
 		gui.gameplayMenuLeaders = Item("LeaderBoards", best, 3f, -3f);
+		Item("Achievements", best, 0f, -3f);
 		gui.gameplayMenuPlay = gameplay.replayButton = Item("GoButton", gameGUI, 0f, -2f);
 		gui.gameplayMenuBack = gameplay.backButton = Item("BackFromGame", gameGUI, 0f, -3.7f);
 		gameplay.playerScoreBarMain = Pic("ScoreBar", gameGUI, 0f, -4.5f);

@@ -58,8 +58,8 @@ public class SteamTests
 	[Fact]
 	public void TheAchievementsButtonOpensTheirOverlay()
 	{
-		using var play = Play.Menu();
-		Play.Find("Managers").GetComponent<GUIManager>().ButtonPressed("Achievements");
-		Assert.Contains("steam: overlay Achievements", play.Output);
+		using var play = Play.Round();
+		play.Run("wait 5");
+		Assert.Contains("steam: overlay Achievements", play.Run("click Achievements"));
 	}
 }

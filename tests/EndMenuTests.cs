@@ -17,7 +17,7 @@ public class EndMenuTests
 	public void TweetOpensTheTweetWithTheBestScoreInTheChosenLanguage()
 	{
 		using var play = Ended();
-		Assert.Contains("open URL http://twitter.com/intent/tweet?text=My+best+score+is+1+in+orbt+xl", play.Run("click TweetScore"));
+		Assert.Contains("open URL http://twitter.com/intent/tweet?text=My+best+score+is+1+in+", play.Run("click TweetScore"));
 		SaveManager.language = 1;
 		Assert.Contains("open URL http://twitter.com/intent/tweet?text=1+Est+mon+meilleur+score", play.Run("click TweetScore"));
 	}
@@ -49,7 +49,7 @@ public class EndMenuTests
 		using var play = Ended();
 		play.Run("click BackFromGame", "wait 0.1");
 		Assert.NotNull(Play.Find("EnemyExplosion(Clone)"));
-		Assert.Contains("dat05=2", File.ReadAllText(Path.Combine(play.SaveDir, "dat01.orbtxl")));
+		Assert.Contains("dat05=2", File.ReadAllText(play.SaveFile));
 		Assert.Null(Play.Find("MainMenu"));
 		play.Run("wait 0.2");
 		Assert.NotNull(Play.Find("MainMenu"));

@@ -7,7 +7,7 @@ public class MainMenuTests
 	static bool Lit(string item) { return Play.Find(item).transform.GetChild(0).gameObject.activeSelf; }
 
 	[Fact]
-	public void UpDownStickAndDpadMovePlayQuitOptionsWithTheHighlight()
+	public void UpDownStickAndDpadMovePlayOptionsExitWithTheHighlight()
 	{
 		using var play = Play.Menu();
 		play.Run("press down", "wait 0.2");

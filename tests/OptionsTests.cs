@@ -24,7 +24,7 @@ public class OptionsTests
 		play.Run("click BackOptions", "wait 1");
 		Assert.NotNull(Play.Find("MainMenu"));
 		Assert.Null(Play.Find("OptionsMenu"));
-		Assert.Contains("dat03=3", File.ReadAllText(Path.Combine(play.SaveDir, "dat01.orbtxl")));
+		Assert.Contains("dat03=3", File.ReadAllText(play.SaveFile));
 	}
 
 	[Fact]

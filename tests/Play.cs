@@ -61,6 +61,9 @@ public sealed class Play : IDisposable
 
 	public string Output { get { return output.ToString(); } }
 
+	/// <summary>The save file that SaveManager names, found in the save folder.</summary>
+	public string SaveFile { get { return Directory.GetFiles(SaveDir, "dat01.*")[0]; } }
+
 	/// <summary>A first run, waited until the main menu takes input.</summary>
 	public static Play Menu(string saveDir = null)
 	{

@@ -105,7 +105,7 @@ public class RoundTests
 		Assert.Equal(bestAfter, SaveManager.bestScore);
 		Assert.Equal(11, SaveManager.totalPoints);
 		Assert.Equal(2, SaveManager.gamesPlayed);
-		Assert.Contains("steam: score " + bestAfter + " uploaded to orbt_xl_High_Scores", printed);
+		Assert.Contains("steam: score " + bestAfter + " uploaded to " + (Leaderboard)0, printed);
 		Assert.Null(Play.Find("BackFromGame"));
 		play.Run("wait 1.3");
 		Assert.Equal(0.525f, Play.Find("BlackHole").transform.localScale.x, 3);

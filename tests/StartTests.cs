@@ -11,7 +11,7 @@ public class StartTests
 		using var play = new Play();
 		string shown = play.Run("wait 4", "show");
 		Assert.True(PlayerPrefs.HasKey("FirstTime"));
-		string file = File.ReadAllText(Path.Combine(play.SaveDir, "dat01.orbtxl"));
+		string file = File.ReadAllText(play.SaveFile);
 		Assert.Contains("dat04=1", file);
 		Assert.Contains("dat27=0", file);
 		Assert.Contains("sound GameMusicPlayer: music1 pitch 0.50", play.Output);
@@ -60,11 +60,11 @@ public class StartTests
 	[Fact]
 	public void DeletedSaveFileIsWrittenAgainFromWhatTheGameHolds()
 	{
-		string save;
-		using (var first = new Play()) save = first.SaveDir;
-		File.Delete(Path.Combine(save, "dat01.orbtxl"));
+		string save, saveFile;
+		using (var first = new Play()) { save = first.SaveDir; saveFile = first.SaveFile; }
+		File.Delete(saveFile);
 		using var second = new Play(save);
-		string file = File.ReadAllText(Path.Combine(save, "dat01.orbtxl"));
+		string file = File.ReadAllText(saveFile);
 		Assert.Contains("dat04=1", file);
 		Assert.Equal(1, SaveManager.timesOpened);
 	}

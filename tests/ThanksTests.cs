@@ -17,7 +17,7 @@ public class ThanksTests
 		SaveManager.bestScore = 9;
 		play.Run("click CloseThanks", "wait 1.9");
 		Assert.False(Application.quitRequested);
-		Assert.Equal(9, ES2.Load<int>("dat01.orbtxl?tag=dat07"));
+		Assert.Equal(9, ES2.Load<int>(play.SaveFile + "?tag=dat07"));
 		Assert.False(Program.Execute("wait 0.2"));
 		Assert.Contains("quit", play.Output);
 	}

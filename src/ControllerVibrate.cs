@@ -37,10 +37,12 @@ public class ControllerVibrate : MonoBehaviour {
 			}
 		}
 		
-		if (vibrate == true && vibrating == false) {
+		// A full request also takes over a running quarter one, with the timer started again.
+		if (vibrate == true && (vibrating == false || vibrateSmall == true)) {
 			GamePad.SetVibration(PlayerIndex.One, 1, 1);
 			vibrating = true;
-			
+			vibrateSmall = false;
+			vibrateTimer = 0;
 		}
 		
 		// Both requests share one timer and one vibrating flag.

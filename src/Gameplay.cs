@@ -178,7 +178,7 @@ public class Gameplay : MonoBehaviour
 	void Update ()
 	{
 		// This is the post-round sequence, timed from RoundEnd. At 0.75 s the hole expands. In the
-		// 0.75 to 0.8 s window the expand sound plays, and camShake keeps the shake to one. At
+		// 0.75 to 0.8 s window the expand sound and the shake run once, through camShake. At
 		// 1.25 s the end buttons appear.
 		if(timedButtons1)
 		{
@@ -190,12 +190,9 @@ public class Gameplay : MonoBehaviour
 			}
 			if(timedButtons >= 0.75f && timedButtons <= 0.8f)
 			{
-				// This sits inside the 0.05 s window and is not guarded by camShake, so it can
-				// play on more than one frame.
-				AudioManager.Instance.PlayExpand();
-				
 				if(camShake)
 				{
+					AudioManager.Instance.PlayExpand();
 					cam = GameObject.FindGameObjectWithTag("CamShaker");
 					cam.GetComponent<CameraShakeNew>().ShakeExpandBlackHoleRoundEnd();
 					camShake = false;

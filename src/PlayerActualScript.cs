@@ -336,8 +336,8 @@ public class PlayerActualScript : MonoBehaviour
 
 			}
 
-			// This is also a separate if, and it runs in both normal play and the instructions,
-			// because it does not check instructActive.
+			// This is also a separate if, and it runs in both normal play and the instructions. In the
+			// instructions the death goes through playerDeathInstruct, as for the central black hole.
 			if (other.gameObject.tag == "Enemy02Blackhole")																	// If player collides with the black hole spawned by enemy 02
 			{				
 			    blackHoleZone1a.GetComponent<SpriteRenderer>().enabled = false;
@@ -354,13 +354,20 @@ public class PlayerActualScript : MonoBehaviour
 				zone04Sprite.GetComponent<SpriteRenderer>().enabled = false;
 
 				AudioManager.Instance.PlayShrinkPop();																		// turn off all gameobjects, play blackhole death, keep track ofo enemy for reference by collision prefabs
-				// The enemy black hole is stored so PlayerScript can handle this death through
-				// playerDeath2 instead of playerDeath. playerDeath is cleared so that only one
-				// death path runs.
-				PlayerScript.enemy02Blackhole = other.gameObject;											
-				PlayerScript.playerDeath = false;
-				PlayerScript.playerDeath2 = true;
-				Gameplay.collided = true;     
+				if (Instruct.instructActive)
+				{
+					PlayerScript.playerDeathInstruct = true;																		// Indicate player died by blackhole to respawn in instructions
+				}
+				else
+				{
+					// The enemy black hole is stored so PlayerScript can handle this death through
+					// playerDeath2 instead of playerDeath. playerDeath is cleared so that only one
+					// death path runs.
+					PlayerScript.enemy02Blackhole = other.gameObject;											
+					PlayerScript.playerDeath = false;
+					PlayerScript.playerDeath2 = true;
+					Gameplay.collided = true;     
+				}
 
 			}
 

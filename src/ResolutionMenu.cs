@@ -68,7 +68,8 @@ public class ResolutionMenu : MonoBehaviour
             //If not initialize
             else
             {
-                currentRes = SaveManager.resolutionCustom;
+                // A choice saved on a display with more modes falls back to the last entry.
+                currentRes = Mathf.Min(SaveManager.resolutionCustom, resolutions.Length - 1);
             }
 
             if (SaveManager.windowedMode == 0)

@@ -152,6 +152,7 @@ public static class SaveManager {
 				HardSaveData();
 			}
 
+			resolutionCustom = PlayerPrefs.GetInt("resolutionCustom", -1);
 			// Missing PlayerPrefs ints read as 0, which turns audio and music off if these keys
 			// are absent.
 			customControls = PlayerPrefs.GetInt("customControls");

@@ -16,7 +16,7 @@ public class SetPlanetSkin : MonoBehaviour
     {
         planet = this.gameObject;
 
-        if (planet.GetComponent<MeshRenderer>().material != planetSkin[SaveManager.currentPlanet])
+        if (planet.GetComponent<MeshRenderer>().sharedMaterial != planetSkin[SaveManager.currentPlanet])
         {
             planet.GetComponent<MeshRenderer>().material = planetSkin[SaveManager.currentPlanet];
         }
@@ -25,9 +25,9 @@ public class SetPlanetSkin : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Reading .material creates a per-object instance, so this comparison with the shared
-        // asset stays unequal and reassigns every frame.
-        if (planet.GetComponent<MeshRenderer>().material != planetSkin[SaveManager.currentPlanet])
+        // sharedMaterial is compared, since reading .material would create a per-object instance
+        // that never equals the skin.
+        if (planet.GetComponent<MeshRenderer>().sharedMaterial != planetSkin[SaveManager.currentPlanet])
         {
             planet.GetComponent<MeshRenderer>().material = planetSkin[SaveManager.currentPlanet];
         }

@@ -35,6 +35,21 @@ public class TutorialTests
 		Assert.Null(Play.Find("Instruct"));
 	}
 
+	[Fact]
+	public void AnEnemyBlackHoleInTheTutorialRespawnsTheCraftAndEndsNoRound()
+	{
+		using var play = Play.Menu();
+		play.Run("press return", "wait 1");
+		var hole = Play.Find("Managers").GetComponent<Gameplay>().enemiesToSpawn[1].GetComponent<Enemy02>().enemy02BlackHole;
+		Object.Instantiate(hole, Play.Craft.position, Quaternion.identity);
+		string printed = play.Run("wait 3");
+		Assert.Contains("sound ShrinkPopPlayer", printed);
+		Assert.DoesNotContain("steam: score", printed);
+		Assert.False(Gameplay.collided);
+		Assert.Equal(0, SaveManager.gamesPlayed);
+		Assert.NotNull(GameObject.FindGameObjectWithTag("PlayerActual"));
+	}
+
 	/// <summary>Seconds between the next two enemies the tutorial sends.</summary>
 	static float EnemyInterval()
 	{

@@ -28,4 +28,18 @@ public class VideoTests
 		Assert.NotNull(Play.Find("OptionsMenu"));
 		Assert.Null(Play.Find("VideoMenuScreen"));
 	}
+
+	[Fact]
+	public void TheAppliedResolutionIsTheChoiceOnTheNextRun()
+	{
+		string save;
+		using (var first = Play.Menu())
+		{
+			save = first.SaveDir;
+			first.Run("click Options", "wait 1", "click VideoMenu", "wait 1", "click ResArrowL", "click ApplyButton", "wait 0.1", "click BackToOptions", "wait 1", "click BackOptions", "wait 1");
+		}
+		using var second = Play.Menu(save);
+		second.Run("click Options", "wait 1", "click VideoMenu", "wait 1", "click ResArrowR", "wait 0.1");
+		Assert.Equal("1920x1080", Shown());
+	}
 }

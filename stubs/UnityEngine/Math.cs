@@ -209,6 +209,7 @@ namespace UnityEngine
 	{
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static float Clamp01(float f) { return f < 0f ? 0f : f > 1f ? 1f : f; }
+		public static int Min(int a, int b) { return Math.Min(a, b); }
 	}
 
 	public static class Random

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 11: the controls menu.</summary>
+/// <summary>The controls menu.</summary>
 public class ControlsTests
 {
 	[Fact]

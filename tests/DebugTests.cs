@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 16: the debug keys.</summary>
+/// <summary>The debug keys.</summary>
 public class DebugTests
 {
 	[Fact]

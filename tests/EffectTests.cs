@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 18: the effect scripts change their objects over frames.</summary>
+/// <summary>The effect scripts change their objects over frames.</summary>
 public class EffectTests
 {
 	static float Alpha(string name) { return Play.Find(name).GetComponent<Renderer>().material.color.a; }

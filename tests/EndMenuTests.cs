@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 8: the end-of-round menu.</summary>
+/// <summary>The end-of-round menu.</summary>
 public class EndMenuTests
 {
 	static Play Ended()

@@ -2,7 +2,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 6: the enemies, in a round whose craft stays out of their way.</summary>
+/// <summary>The enemies, in a round whose craft stays out of their way.</summary>
 public class EnemyTests
 {
 	static Play Round()

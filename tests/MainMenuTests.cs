@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 2: the main menu by keys, stick, mouse and touch.</summary>
+/// <summary>The main menu by keys, stick, mouse and touch.</summary>
 public class MainMenuTests
 {
 	static bool Lit(string item) { return Play.Find(item).transform.GetChild(0).gameObject.activeSelf; }

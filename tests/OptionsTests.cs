@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 9: options.</summary>
+/// <summary>Options.</summary>
 public class OptionsTests
 {
 	static Play Options()

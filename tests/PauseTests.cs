@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 7: pause.</summary>
+/// <summary>Pause.</summary>
 public class PauseTests
 {
 	static float Pitch() { return Play.Find("GameMusicPlayer").GetComponent<AudioSource>().pitch; }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 5: a round.</summary>
+/// <summary>A round.</summary>
 public class RoundTests
 {
 	static float Bar() { return Play.Find("ScoreBall").transform.localScale.x; }

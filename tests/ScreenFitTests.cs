@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 17: fitting the screen.</summary>
+/// <summary>Fitting the screen.</summary>
 public class ScreenFitTests
 {
 	[Fact]

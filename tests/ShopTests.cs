@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 3: the planet shop.</summary>
+/// <summary>The planet shop.</summary>
 public class ShopTests
 {
 	static string Price() { return Play.Find("PointsNeeded").GetComponent<TextMesh>().text; }

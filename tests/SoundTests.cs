@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 15: sound.</summary>
+/// <summary>Sound.</summary>
 public class SoundTests
 {
 	[Fact]

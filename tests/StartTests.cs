@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 1: start and saved data.</summary>
+/// <summary>Start and saved data.</summary>
 public class StartTests
 {
 	[Fact]

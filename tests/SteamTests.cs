@@ -2,7 +2,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 13: achievements, stats, leaderboard and overlays through the Steam stand-in.</summary>
+/// <summary>Achievements, stats, leaderboard and overlays through the Steam stand-in.</summary>
 public class SteamTests
 {
 	[Fact]

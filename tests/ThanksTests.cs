@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 12: thanks and quit.</summary>
+/// <summary>Thanks and quit.</summary>
 public class ThanksTests
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 4: the tutorial on the first play.</summary>
+/// <summary>The tutorial on the first play.</summary>
 public class TutorialTests
 {
 	[Fact]

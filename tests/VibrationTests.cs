@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 14: gamepad vibration.</summary>
+/// <summary>Gamepad vibration.</summary>
 public class VibrationTests
 {
 	[Theory]

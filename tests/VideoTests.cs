@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 10: the video menu.</summary>
+/// <summary>The video menu.</summary>
 public class VideoTests
 {
 	static string Shown() { return Play.Find("ResolutionText").GetComponent<TextMesh>().text; }
